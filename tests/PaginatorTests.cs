@@ -116,6 +116,8 @@ namespace Sellerix.Paginator.Tests
             IPaginator result = Names(5).Paginate(2, 2, Convert);
 
             Assert.Equal(new object[] { "#3", "#4" }, result.Dynamics);
+            Assert.Empty(new Paginator<string, string>(7).Dynamics);
+            Assert.Empty(Names(3).AsQueryable().Paginate<string, string>(2, 1, null).Dynamics);
         }
     }
 }
