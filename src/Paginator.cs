@@ -76,7 +76,7 @@ namespace Sellerix.Paginator
         /// <summary>
         /// Copies into a new list on every read.
         /// </summary>
-        public IEnumerable<object> Dynamics => (List ?? Enumerable.Empty<TR>()).Select(x => x).ToList();
+        public IEnumerable<object> Dynamics => (List ?? Enumerable.Empty<TR>()).ToList();
         public IList<TR> List { get; }
     }
 }
