@@ -19,18 +19,18 @@ namespace Sellerix.Paginator.Example
                 .ToList();
             Func<Product, string> convertTo = p => p.Id + ":" + p.Name;
 
-            Print("1. whole list", products.Paginate(convertTo));
-            Print("2. list, page 2 of size 3", products.Paginate(3, 2, convertTo));
-            Print("3. sequence, page 3 of size 3", products.Where(p => p.Id > 0).Paginate(3, 3, convertTo));
-            Print("3. sequence, count only", products.Where(p => p.Id > 0).Paginate(3, 1, convertTo, onlyCount: true));
-            Print("3. sequence, supplied total", products.Take(2).Paginate(2, 4, convertTo, totalCount: 8));
-            Print("4. query, page 2 of size 4", products.AsQueryable().Paginate(4, 2, convertTo));
-            Print("4. query, count only", products.AsQueryable().Paginate(10, 1, convertTo, onlyCount: true));
-            Print("4. query, supplied total", products.AsQueryable().Paginate(2, 2, convertTo, totalCount: 50));
-            Print("4. query, no converter", products.AsQueryable().Paginate<Product, string>(2, 1, null));
-            Print("5. known total", new Paginator<Product, string>(products.Count));
+            Print("whole list", products.Paginate(convertTo));
+            Print("list, page 2 of size 3", products.Paginate(3, 2, convertTo));
+            Print("sequence, page 3 of size 3", products.Where(p => p.Id > 0).Paginate(3, 3, convertTo));
+            Print("sequence, count only", products.Where(p => p.Id > 0).Paginate(3, 1, convertTo, onlyCount: true));
+            Print("sequence, supplied total", products.Take(2).Paginate(2, 4, convertTo, totalCount: 8));
+            Print("query, page 2 of size 4", products.AsQueryable().Paginate(4, 2, convertTo));
+            Print("query, count only", products.AsQueryable().Paginate(10, 1, convertTo, onlyCount: true));
+            Print("query, supplied total", products.AsQueryable().Paginate(2, 2, convertTo, totalCount: 50));
+            Print("query, no converter", products.AsQueryable().Paginate<Product, string>(2, 1, null));
+            Print("known total", new Paginator<Product, string>(products.Count));
             IPaginator page = products.Paginate(3, 1, convertTo);
-            Console.WriteLine("6. dynamics: total {0}, page size {1}, page {2}, items [{3}]", page.TotalCount,
+            Console.WriteLine("dynamics: total {0}, page size {1}, page {2}, items [{3}]", page.TotalCount,
                 page.CountOfRow, page.Page, string.Join(", ", page.Dynamics));
         }
 
